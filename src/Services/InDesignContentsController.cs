@@ -37,7 +37,7 @@ namespace PELSALIA.Framework.Services
         {
             Check(User.IsInRole("Edit"), HttpStatusCode.Forbidden, MessageContants.NOT_HAVE_PERMISSION_UPDATE_FIELD_MSG, Site.Id);
             Check(needUpdatedFields != null, HttpStatusCode.BadRequest, MessageContants.FIELD_LIST_NULL_MSG);
-            var items = needUpdatedFields.Select(field => WithField(LanguageContent(field.ContentId, field.Lang, MessageContants.CANNOT_UPDATE_DATA_CHANGE_CAUSE_LANG_DISABLE_MSG), field.FieldName)).ToList();
+            var items = needUpdatedFields.Select(field => WithField(InLanguage(Content(field.ContentId), field.Lang, MessageContants.CANNOT_UPDATE_DATA_CHANGE_CAUSE_LANG_DISABLE_MSG), field.FieldName)).ToList();
             for (var i = 0; i < items.Count; i++)
             {
                 items[i].Fields[needUpdatedFields[i].FieldName][needUpdatedFields[i].Lang] = needUpdatedFields[i].Value;
@@ -71,7 +71,7 @@ namespace PELSALIA.Framework.Services
             Check(!string.IsNullOrWhiteSpace(xml), HttpStatusCode.BadRequest, MessageContants.XML_UPDATE_CONTENT_NULL_MSG, contentId, Site.Id);
             var data = XElement.Parse(xml);
             var lang = (string)data.Attribute("lang");
-            var item = LanguageContent(contentId, lang, MessageContants.CANNOT_UPDATE_DATA_CHANGE_CAUSE_LANG_DISABLE_MSG);
+            var item = InLanguage(Content(contentId), lang, MessageContants.CANNOT_UPDATE_DATA_CHANGE_CAUSE_LANG_DISABLE_MSG);
             var values = data.Elements().ToList();
             values.ForEach(value => WithField(item, value.Name.LocalName));
             values.ForEach(value => item.Fields[value.Name.LocalName][lang] = value.Value);
@@ -95,23 +95,22 @@ namespace PELSALIA.Framework.Services
             Check(User.IsInRole("Read"), HttpStatusCode.Forbidden, MessageContants.NOT_HAVE_PERMISSION_READ_CONTENT_MSG, contentName, Site.Id);
             var item = Site.Find(content => content.Name == contentName);
             Check(item != null, HttpStatusCode.NotFound, MessageContants.SITE_HASNOT_CONTENT_MSG, Site.Id, contentName);
-            return ItemWithFields(LanguageContent(item.Id.ToString(), lang, MessageContants.LANG_ON_SITE_DISABLE_MSG), lang, true);
+            return ItemWithFields(InLanguage(item, lang, MessageContants.LANG_ON_SITE_DISABLE_MSG), lang, true);
         }
 
         private ContentItem ReadContent(string contentId, string lang, string languageMessage = MessageContants.LANG_ON_SITE_DISABLE_MSG)
         {
             Check(User.IsInRole("Read"), HttpStatusCode.Forbidden, MessageContants.NOT_HAVE_PERMISSION_READ_CONTENT_MSG, contentId, Site.Id);
-            return LanguageContent(contentId, lang, languageMessage);
+            return InLanguage(Content(contentId), lang, languageMessage);
         }
 
         /// <summary>
         /// The item, when the language is enabled on the site; LANG_ON_SITE_DISABLE_MSG takes the language and the site,
         /// the other language messages the content, the site and the language.
         /// </summary>
-        private ContentItem LanguageContent(string contentId, string lang, string languageMessage)
+        private ContentItem InLanguage(ContentItem item, string lang, string languageMessage)
         {
-            var item = Content(contentId);
-            var args = languageMessage == MessageContants.LANG_ON_SITE_DISABLE_MSG ? new object[] { lang, Site.Id } : new object[] { contentId, Site.Id, lang };
+            var args = languageMessage == MessageContants.LANG_ON_SITE_DISABLE_MSG ? new object[] { lang, Site.Id } : new object[] { item.Id, Site.Id, lang };
             Check(Site.Languages.Any(language => language.Enabled && language.Code == lang), HttpStatusCode.BadRequest, languageMessage, args);
             return item;
         }
