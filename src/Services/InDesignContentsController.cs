@@ -17,20 +17,16 @@ namespace PELSALIA.Framework.Services
         public HttpResponseMessage GetUpdatedFieldStates(FieldDetailsItem[] fieldsIn)
         {
             Check(fieldsIn != null, HttpStatusCode.BadRequest, MessageContants.FIELD_LIST_NULL_MSG);
-            var fields = fieldsIn.Select(field => Field(WithField(ReadContent(field.ContentId, field.Lang), field.FieldName), field.FieldName, field.Lang));
-            return Request.CreateResponse(HttpStatusCode.OK, fields.ToList());
+            var fields = fieldsIn.Select(field => CurrentField(field, MessageContants.LANG_ON_SITE_DISABLE_MSG)).ToList();
+            return Request.CreateResponse(HttpStatusCode.OK, fields);
         }
 
         [HttpPost]
         public HttpResponseMessage GetChangedFields(FieldDetailsItem[] needCheckedFields)
         {
             Check(needCheckedFields != null, HttpStatusCode.BadRequest, MessageContants.CHECKED_FIELD_LIST_NULL_MSG);
-            var fields = needCheckedFields.Select(field => new
-            {
-                Sent = field.Value,
-                Current = Field(WithField(ReadContent(field.ContentId, field.Lang, MessageContants.CANNOT_COMPARE_DATA_CHANGE_CAUSE_LANG_DISABLE_MSG), field.FieldName), field.FieldName, field.Lang)
-            }).ToList();
-            return Request.CreateResponse(HttpStatusCode.OK, fields.Where(field => field.Current.Value != field.Sent).Select(field => field.Current));
+            var fields = needCheckedFields.Select(field => CurrentField(field, MessageContants.CANNOT_COMPARE_DATA_CHANGE_CAUSE_LANG_DISABLE_MSG)).ToList();
+            return Request.CreateResponse(HttpStatusCode.OK, fields.Where((field, i) => field.Value != needCheckedFields[i].Value));
         }
 
         public HttpResponseMessage UpdateFields(FieldDetailsItem[] needUpdatedFields)
@@ -119,6 +115,14 @@ namespace PELSALIA.Framework.Services
         {
             Check(fieldName != null && item.Fields.ContainsKey(fieldName), HttpStatusCode.BadRequest, MessageContants.CONTENT_HAS_NOT_FIELD_MSG, item.Id, Site.Id, fieldName);
             return item;
+        }
+
+        /// <summary>
+        /// The field as it stands in the CMS, once the read right, the item, the language and the field are checked.
+        /// </summary>
+        private FieldDetailsItem CurrentField(FieldDetailsItem field, string languageMessage)
+        {
+            return Field(WithField(ReadContent(field.ContentId, field.Lang, languageMessage), field.FieldName), field.FieldName, field.Lang);
         }
 
         private static FieldDetailsItem Field(ContentItem item, string fieldName, string lang)
